@@ -1,0 +1,13 @@
+using Microsoft.Maui.Controls;
+
+namespace BridaVel
+{
+    public partial class AppShell : Microsoft.Maui.Controls.Shell
+    {
+        public AppShell()
+        {
+            // Builds the shell whose single route, MainPage, shows the home page.
+            InitializeComponent();
+        }
+    }
+}
