@@ -3,6 +3,39 @@ using System;
 
 namespace BridaVel;
 /// <summary>
+/// The languages of the app's screens, in the order of <see cref="AppLanguageExtensions.GetCode"/>.
+/// </summary>
+public enum AppLanguage
+{
+    en, zh, hi, es, ar, fr, bn, pt, id, ur, ru, de, ja, pcm, arz, mr, vi, te, sw, ha, tr, pnb, tl,
+    ta, yue, wuu, fa, ko, am, th, jv, it, gu, kn, apc, apd, yo, bho, nan, hak, cjy, my, pl, arq,
+    ln, ml, or_lang, hsn, mai, uk, ary, pa, su, zu, ig, uz, sd, ne, ro, nl, aec, gan, pbu, mag,
+    skr, xh, ms, km, af, si, so, hne, ceb, acm, as_lang, isan, kmr, acw, ff, bar, bm, azb, nso, tn,
+    st, cs, el, ctg, kk, sv, dcc, hu, dyu, sck, rw, wes, syl, ajp, aeb, ayn
+}
+
+/// <summary>
+/// The pages of the sidebar.
+/// </summary>
+public enum AppTab
+{
+    Dashboard,
+    Communicator,
+    Sos,
+    Settings
+}
+
+/// <summary>
+/// The colour theme; System follows the device.
+/// </summary>
+public enum AppTheme
+{
+    System,
+    Dark,
+    Light
+}
+
+/// <summary>
 /// Provides extension methods for enum values, including conversions to common culture codes for supported application
 /// languages.
 /// </summary>

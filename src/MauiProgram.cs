@@ -1,4 +1,3 @@
-#if WINDOWS
 using System;
 using System.Globalization;
 using Microsoft.Maui.Controls;
@@ -63,4 +62,3 @@ namespace BridaVel
         }
     }
 }
-#endif
