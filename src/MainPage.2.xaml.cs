@@ -9,8 +9,7 @@ public partial class MainPage : ContentPage
 {
     /// <summary>
     /// The page builds its views in code rather than XAML. A change to SelectedTab, AppLanguage,
-    /// SelectedCategoryId, CustomPhrases, IsProUser or GreetingText rebuilds both panes through
-    /// RefreshAll.
+    /// SelectedCategoryId, CustomPhrases or IsProUser rebuilds both panes through RefreshAll.
     /// </summary>
     private readonly SuperAppViewModel _viewModel;
     private readonly Grid _root;
@@ -20,6 +19,7 @@ public partial class MainPage : ContentPage
     private Grid _addPhraseOverlay;
     private Entry _newPhraseInput;
     private Guid _newPhraseCatId;
+    private Picker _newPhraseCatPicker;
     /// <summary>
     /// Kept equal to the first entry of emojiBtns. That button is highlighted when the overlay is
     /// created, so the highlight and the saved icon agree.
@@ -84,8 +84,7 @@ public partial class MainPage : ContentPage
                  e.PropertyName == nameof(_viewModel.AppLanguage) ||
                  e.PropertyName == nameof(_viewModel.SelectedCategoryId) ||
                  e.PropertyName == nameof(_viewModel.CustomPhrases) ||
-                 e.PropertyName == nameof(_viewModel.IsProUser) ||
-                 e.PropertyName == nameof(_viewModel.GreetingText))
+                 e.PropertyName == nameof(_viewModel.IsProUser))
         {
             // RefreshAll recreates the whole detail view. Anything held only in its controls, such
             // as text typed in the communicator entry, is discarded.
@@ -151,8 +150,9 @@ public partial class MainPage : ContentPage
     {
         _newPhraseInput.Text = "";
         // First() throws InvalidOperationException when Categories is empty, so the modal can only
-        // open with at least one category.
+        // open with at least one category. It opens at the first one, and so does the picker.
         _newPhraseCatId = _viewModel.Categories.First().Id;
+        _newPhraseCatPicker.SelectedIndex = 0;
         _addPhraseOverlay.IsVisible = true;
     }
 
@@ -201,6 +201,7 @@ public partial class MainPage : ContentPage
             ItemsSource = _viewModel.Categories.Select(c => c.LocalizedName(_viewModel.AppLanguage)).ToList(),
             SelectedIndex = 0
         };
+        _newPhraseCatPicker = catPicker;
         catPicker.SelectedIndexChanged += (s, e) =>
         {
             // SelectedIndex becomes -1 when the selection is cleared. Indexing Categories with it
