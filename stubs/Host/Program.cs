@@ -34,7 +34,7 @@ public sealed class Session : IDisposable
     private readonly UiThread _ui = new();
     private readonly TextWriter _output;
     private readonly List<View> _inputs = new();
-    private Page _page = null!;
+    public Page Page { get; private set; } = null!;
 
     private Session(TextWriter output) => _output = output;
 
@@ -53,7 +53,7 @@ public sealed class Session : IDisposable
             var window = (Window)app.CreateWindow(new ActivationState(context));
             Attach(window, context);
             var shell = (Shell)window.Page!;
-            session._page = (Page)((IShellContentController)shell.CurrentItem.CurrentItem.CurrentItem).GetOrCreateContent();
+            session.Page = (Page)((IShellContentController)shell.CurrentItem.CurrentItem.CurrentItem).GetOrCreateContent();
             session.Print();
         });
         return session;
@@ -68,7 +68,7 @@ public sealed class Session : IDisposable
     /// </summary>
     public void Input(string line)
     {
-        var parts = line.Trim().Split(' ', 2);
+        var parts = line.TrimStart().Split(' ', 2);
         if (!int.TryParse(parts[0], out var number) || number < 1 || number > _inputs.Count)
         {
             _output.WriteLine($"no input {parts[0]}");
@@ -114,7 +114,7 @@ public sealed class Session : IDisposable
         _inputs.Clear();
         var screen = new StringWriter();
         screen.WriteLine("----");
-        Print(_page, screen);
+        Print(Page, screen);
         Screen = screen.ToString();
         _output.Write(Screen);
     }

@@ -27,7 +27,7 @@ public static class Services
         type.GetMethod(method, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)!
             .Invoke(null, new[] { implementation });
 
-    internal static Locale NewLocale(string language, string country, string name, string id) =>
+    public static Locale NewLocale(string language, string country, string name, string id) =>
         (Locale)Activator.CreateInstance(typeof(Locale), BindingFlags.Instance | BindingFlags.NonPublic, null,
             new object[] { language, country, name, id }, null)!;
 }
