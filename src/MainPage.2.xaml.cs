@@ -150,8 +150,10 @@ public partial class MainPage : ContentPage
     {
         _newPhraseInput.Text = "";
         // First() throws InvalidOperationException when Categories is empty, so the modal can only
-        // open with at least one category. It opens at the first one, and so does the picker.
+        // open with at least one category. It opens at the first one, and so does the picker,
+        // whose names follow the current language.
         _newPhraseCatId = _viewModel.Categories.First().Id;
+        _newPhraseCatPicker.ItemsSource = _viewModel.Categories.Select(c => c.LocalizedName(_viewModel.AppLanguage)).ToList();
         _newPhraseCatPicker.SelectedIndex = 0;
         _addPhraseOverlay.IsVisible = true;
     }

@@ -133,6 +133,7 @@ public class JobTests
         app.Do("picker: ayn", "49").Do("button: Головна").Do("tap: 😄");
         Assert.Contains("[5] tap: 😄 Чудово", app.Screen);
         Assert.Equal(new[] { "speak: Чудово [uk-UA] pitch 1 rate 0.5" }, app.Spoken);
+        Assert.Contains("picker: Базові", app.Do("button: Налаштування").Do("button: +").Screen);
 
         app.Restart();
         Assert.Contains("[1] button: Головна", app.Screen);
