@@ -20,6 +20,7 @@ public partial class MainPage : ContentPage
     private Entry _newPhraseInput;
     private Guid _newPhraseCatId;
     private Picker _newPhraseCatPicker;
+    private System.ComponentModel.PropertyChangedEventHandler? _settingsListHandler;
     /// <summary>
     /// Kept equal to the first entry of emojiBtns. That button is highlighted when the overlay is
     /// created, so the highlight and the saved icon agree.
@@ -751,7 +752,9 @@ public partial class MainPage : ContentPage
         phrasesBorder.Children.Add(pHeaderGrid);
 
         var listContainer = new VerticalStackLayout { Spacing = 10 };
-        _viewModel.PropertyChanged += (s, e) => {
+        // The handler of the previous build is detached, so only this list is refilled.
+        _viewModel.PropertyChanged -= _settingsListHandler;
+        _settingsListHandler = (s, e) => {
             if (e.PropertyName == nameof(_viewModel.FilteredPhrases)) {
                 listContainer.Children.Clear();
                 // This reads CustomPhrases, not FilteredPhrases, so the settings list shows every
@@ -784,6 +787,7 @@ public partial class MainPage : ContentPage
                 }
             }
         };
+        _viewModel.PropertyChanged += _settingsListHandler;
         // RefreshUI is called only after the handler above is attached, so any FilteredPhrases
         // notification it raises fills the list straight away. Otherwise the list stays empty
         // until the next such notification.

@@ -330,6 +330,8 @@ namespace BridaVel
             _speechCancellation?.Cancel();
             _speechCancellation?.Dispose();
             _speechCancellation = new CancellationTokenSource();
+            // Each call keeps its own token: a newer call replaces the field while this one awaits.
+            var cancellationToken = _speechCancellation.Token;
 
             try
             {
@@ -350,7 +352,7 @@ namespace BridaVel
                     MainThread.BeginInvokeOnMainThread(() => HapticFeedback.Default.Perform(HapticFeedbackType.Click));
                 }
 
-                await TextToSpeech.Default.SpeakAsync(text.Trim(), options, _speechCancellation.Token);
+                await TextToSpeech.Default.SpeakAsync(text.Trim(), options, cancellationToken);
                 return true;
             }
             catch (OperationCanceledException)
@@ -494,6 +496,16 @@ namespace BridaVel
             {
                 // ignore malformed cache
                 CustomPhrases = new ObservableCollection<PhraseCard>();
+                // The unreadable file is moved aside, so the next save does not overwrite the
+                // phrases in it.
+                try
+                {
+                    File.Move(_customPhrasesPath, _customPhrasesPath + ".bak", true);
+                }
+                catch
+                {
+                    // ignore
+                }
             }
         }
 

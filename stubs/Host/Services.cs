@@ -86,16 +86,23 @@ internal sealed class DataFolder(string dataDirectory) : IFileSystem
         Task.FromResult(File.Exists(Path.Combine(AppContext.BaseDirectory, filename)));
 }
 
-/// <summary>The device's speech: one voice for each culture the machine knows; speaking prints a line.</summary>
+/// <summary>
+/// The device's speech: one voice for each culture the machine knows, listed asynchronously as a
+/// device lists them; speaking prints a line, unless the speech was cancelled first.
+/// </summary>
 internal sealed class Speech(TextWriter output) : ITextToSpeech
 {
-    public Task<IEnumerable<Locale>> GetLocalesAsync() =>
-        Task.FromResult<IEnumerable<Locale>>(CultureInfo.GetCultures(CultureTypes.SpecificCultures)
+    public async Task<IEnumerable<Locale>> GetLocalesAsync()
+    {
+        await Task.Yield();
+        return CultureInfo.GetCultures(CultureTypes.SpecificCultures)
             .Select(c => Services.NewLocale(c.TwoLetterISOLanguageName, c.Name.Split('-')[^1], c.DisplayName, c.Name))
-            .ToList());
+            .ToList();
+    }
 
     public Task SpeakAsync(string text, SpeechOptions? options = null, CancellationToken cancelToken = default)
     {
+        cancelToken.ThrowIfCancellationRequested();
         output.WriteLine(string.Create(CultureInfo.InvariantCulture,
             $"speak: {text} [{options?.Locale?.Id ?? "-"}] pitch {options?.Pitch} rate {options?.Rate}"));
         return Task.CompletedTask;

@@ -28,6 +28,8 @@ public sealed class AppRun : IDisposable
 
     public string Screen => _session.Screen;
 
+    public Page Page => _session.Page;
+
     public SuperAppViewModel ViewModel => (SuperAppViewModel)_session.Page.BindingContext;
 
     public string[] Spoken => _output.ToString().Split('\n').Where(l => l.StartsWith("speak: ")).ToArray();

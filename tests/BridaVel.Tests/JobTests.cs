@@ -1,3 +1,4 @@
+using System.Reflection;
 using System.Text.Json;
 using Microsoft.Maui.Storage;
 using Xunit;
@@ -96,12 +97,24 @@ public class JobTests
     }
 
     [Fact]
-    public void PhraseCards_SpeakTheirTextInTheCurrentLanguage()
+    public async Task PhraseCards_SpeakTheirTextInTheCurrentLanguage()
     {
         using var app = new AppRun();
         AddPhrase(app, "Мой чай", 0);
         app.Do("button: Общение").Do("tap: 💖").Do("tap: ⭐ Мой чай");
         Assert.Equal(new[] { $"speak: Спасибо {Voice}", $"speak: Мой чай {Voice}" }, app.Spoken);
+
+        // A second phrase started while the first still waits for the voices stops the first.
+        var vm = app.ViewModel;
+        var results = await app.Page.Dispatcher.DispatchAsync(async () =>
+        {
+            var first = vm.SpeakAsync("Да");
+            var second = vm.SpeakAsync("Нет");
+            return new[] { await first, await second };
+        });
+        Assert.Equal(new[] { false, true }, results);
+        Assert.Equal($"speak: Нет {Voice}", app.Spoken[^1]);
+        Assert.Equal(3, app.Spoken.Length);
     }
 
     [Fact]
@@ -134,6 +147,10 @@ public class JobTests
         Assert.Contains("[5] tap: 😄 Чудово", app.Screen);
         Assert.Equal(new[] { "speak: Чудово [uk-UA] pitch 1 rate 0.5" }, app.Spoken);
         Assert.Contains("picker: Базові", app.Do("button: Налаштування").Do("button: +").Screen);
+        // Settings, built four times, refills one phrase list.
+        var handlers = (Delegate)typeof(SuperAppViewModel).GetField("PropertyChanged", BindingFlags.Instance | BindingFlags.NonPublic)!
+            .GetValue(app.ViewModel)!;
+        Assert.Single(handlers.GetInvocationList(), h => h.Target?.GetType().DeclaringType == typeof(MainPage));
 
         app.Restart();
         Assert.Contains("[1] button: Головна", app.Screen);
@@ -178,6 +195,9 @@ public class JobTests
         File.WriteAllText(app.PhrasesFile, "{ not json");
         app.Restart();
         Assert.Equal(3, Cards(app.Do("button: Общение")).Length);
+        // The next save keeps the unreadable file's content aside.
+        AddPhrase(app, "Третий", 0);
+        Assert.Equal("{ not json", File.ReadAllText(app.PhrasesFile + ".bak"));
     }
 
     [Fact]
