@@ -22,7 +22,7 @@ public partial class MainPage : ContentPage
     private Picker _newPhraseCatPicker;
     private System.ComponentModel.PropertyChangedEventHandler? _settingsListHandler;
     /// <summary>
-    /// Kept equal to the first entry of emojiBtns. That button is highlighted when the overlay is
+    /// Kept equal to the first entry of emojis. Its button is highlighted when the overlay is
     /// created, so the highlight and the saved icon agree.
     /// </summary>
     private string _newPhraseEmoji = "⭐";
@@ -215,11 +215,11 @@ public partial class MainPage : ContentPage
         var emojiLabel = new Label { TextColor = Colors.Gray };
         emojiLabel.SetBinding(Label.TextProperty, new Binding("AppLanguage", converter: new LocalizedStringConverter("ui_icon", _viewModel)));
 
-        var emojiBtns = new[] { "⭐", "❤️", "⚠️", "☕", "🍴", "🛏️", "💊", "🚶", "🚗", "🏠", "🧸", "📺" };
+        var emojis = new[] { "⭐", "❤️", "⚠️", "☕", "🍴", "🛏️", "💊", "🚶", "🚗", "🏠", "🧸", "📺" };
         var emojiScroll = new ScrollView { Orientation = ScrollOrientation.Horizontal };
         var emojiStack = new HorizontalStackLayout { Spacing = 10 };
         
-        foreach (var em in emojiBtns)
+        foreach (var em in emojis)
         {
             var btn = new Button
             {
@@ -364,7 +364,7 @@ public partial class MainPage : ContentPage
         return card;
     }
 
-    private View CreateActionCard(string emoji, string titleKey, string subKey, string c1, string c2, Action onClick, SuperAppViewModel vm)
+    private View CreateActionCard(string emoji, string titleKey, string subKey, string startColorHex, string endColorHex, Action onClick, SuperAppViewModel vm)
     {
         var titleLabel = new Label { FontSize = 20, TextColor = Colors.White, FontAttributes = FontAttributes.Bold };
         titleLabel.SetBinding(Label.TextProperty, new Binding("AppLanguage", converter: new LocalizedStringConverter(titleKey, vm)));
@@ -399,16 +399,16 @@ public partial class MainPage : ContentPage
 
         // Points are relative to the card, so (0,0)→(1,1) runs the gradient diagonally from the
         // top-left corner to the bottom-right.
-        var c1Brush = new LinearGradientBrush(new GradientStopCollection
+        var gradientBrush = new LinearGradientBrush(new GradientStopCollection
         {
-            new GradientStop(Color.FromArgb(c1), 0),
-            new GradientStop(Color.FromArgb(c2), 1)
+            new GradientStop(Color.FromArgb(startColorHex), 0),
+            new GradientStop(Color.FromArgb(endColorHex), 1)
         }, new Point(0, 0), new Point(1, 1));
 
         var card = new Border
         {
             StrokeShape = new RoundRectangle { CornerRadius = 20 },
-            Background = c1Brush,
+            Background = gradientBrush,
             Stroke = Colors.Transparent,
             HeightRequest = 100,
             Content = innerGrid,
@@ -654,18 +654,18 @@ public partial class MainPage : ContentPage
         title.SetBinding(Label.TextProperty, new Binding("AppLanguage", converter: new LocalizedStringConverter("tab_settings", _viewModel)));
         root.Children.Add(title);
 
-        var profileBorder = new VerticalStackLayout { Spacing = 15 };
-        var profileCard = new Border
+        var languageStack = new VerticalStackLayout { Spacing = 15 };
+        var languageCard = new Border
         {
             BackgroundColor = Color.FromArgb("#1C1C1E"),
             Padding = 20,
             StrokeShape = new RoundRectangle { CornerRadius = 20 },
             Stroke = Colors.Transparent,
-            Content = profileBorder
+            Content = languageStack
         };
 
-        var authTitle = new Label { FontSize = 20, FontAttributes = FontAttributes.Bold, TextColor = Colors.White };
-        authTitle.SetBinding(Label.TextProperty, new Binding("AppLanguage", converter: new LocalizedStringConverter("ui_appearance_lang", _viewModel)));
+        var languageTitle = new Label { FontSize = 20, FontAttributes = FontAttributes.Bold, TextColor = Colors.White };
+        languageTitle.SetBinding(Label.TextProperty, new Binding("AppLanguage", converter: new LocalizedStringConverter("ui_appearance_lang", _viewModel)));
         
         var langPicker = new Picker
         {
@@ -689,18 +689,18 @@ public partial class MainPage : ContentPage
             if (langPicker.SelectedIndex >= 0) _viewModel.AppLanguage = langList[langPicker.SelectedIndex];
         };
 
-        profileBorder.Children.Add(authTitle);
-        profileBorder.Children.Add(langPicker);
-        root.Children.Add(profileCard);
+        languageStack.Children.Add(languageTitle);
+        languageStack.Children.Add(langPicker);
+        root.Children.Add(languageCard);
 
-        var voiceBorder = new VerticalStackLayout { Spacing = 15 };
+        var voiceStack = new VerticalStackLayout { Spacing = 15 };
         var voiceCard = new Border
         {
             BackgroundColor = Color.FromArgb("#1C1C1E"),
             Padding = 20,
             StrokeShape = new RoundRectangle { CornerRadius = 20 },
             Stroke = Colors.Transparent,
-            Content = voiceBorder
+            Content = voiceStack
         };
 
         var voiceTitle = new Label { FontSize = 20, FontAttributes = FontAttributes.Bold, TextColor = Colors.White };
@@ -721,21 +721,21 @@ public partial class MainPage : ContentPage
         var pitchSlider = new Slider { Minimum = 0.5, Maximum = 2.0, Value = _viewModel.VoicePitch, MinimumTrackColor = Colors.Indigo };
         pitchSlider.ValueChanged += (s, e) => _viewModel.VoicePitch = e.NewValue;
 
-        voiceBorder.Children.Add(voiceTitle);
-        voiceBorder.Children.Add(rateLabel);
-        voiceBorder.Children.Add(rateSlider);
-        voiceBorder.Children.Add(pitchLabel);
-        voiceBorder.Children.Add(pitchSlider);
+        voiceStack.Children.Add(voiceTitle);
+        voiceStack.Children.Add(rateLabel);
+        voiceStack.Children.Add(rateSlider);
+        voiceStack.Children.Add(pitchLabel);
+        voiceStack.Children.Add(pitchSlider);
         root.Children.Add(voiceCard);
 
-        var phrasesBorder = new VerticalStackLayout { Spacing = 15 };
+        var phrasesStack = new VerticalStackLayout { Spacing = 15 };
         var phrasesCard = new Border
         {
             BackgroundColor = Color.FromArgb("#1C1C1E"),
             Padding = 20,
             StrokeShape = new RoundRectangle { CornerRadius = 20 },
             Stroke = Colors.Transparent,
-            Content = phrasesBorder
+            Content = phrasesStack
         };
 
         var pHeaderGrid = new Grid { ColumnDefinitions = { new ColumnDefinition(GridLength.Star), new ColumnDefinition(GridLength.Auto) } };
@@ -749,7 +749,7 @@ public partial class MainPage : ContentPage
         Grid.SetColumn(addBtn, 1);
         pHeaderGrid.Children.Add(pTitle);
         pHeaderGrid.Children.Add(addBtn);
-        phrasesBorder.Children.Add(pHeaderGrid);
+        phrasesStack.Children.Add(pHeaderGrid);
 
         var listContainer = new VerticalStackLayout { Spacing = 10 };
         // The handler of the previous build is detached, so only this list is refilled.
@@ -792,7 +792,7 @@ public partial class MainPage : ContentPage
         // notification it raises fills the list straight away. Otherwise the list stays empty
         // until the next such notification.
         _viewModel.RefreshUI(); 
-        phrasesBorder.Children.Add(listContainer);
+        phrasesStack.Children.Add(listContainer);
 
         root.Children.Add(phrasesCard);
         return new ScrollView { Content = root };
