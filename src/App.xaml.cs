@@ -3,7 +3,7 @@ using Microsoft.Maui.Controls;
 
 namespace BridaVel
 {
-    public partial class App : Microsoft.Maui.Controls.Application
+    public partial class App : Application
     {
         public App()
         {
@@ -11,9 +11,9 @@ namespace BridaVel
             InitializeComponent();
         }
 
-        protected override Microsoft.Maui.Controls.Window CreateWindow(IActivationState? activationState)
+        protected override Window CreateWindow(IActivationState? activationState)
         {
-            return new Microsoft.Maui.Controls.Window(new BridaVel.AppShell());
+            return new Window(new AppShell());
         }
     }
 }

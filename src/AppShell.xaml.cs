@@ -2,7 +2,7 @@ using Microsoft.Maui.Controls;
 
 namespace BridaVel
 {
-    public partial class AppShell : Microsoft.Maui.Controls.Shell
+    public partial class AppShell : Shell
     {
         public AppShell()
         {
