@@ -12,7 +12,6 @@ public partial class MainPage : ContentPage
     /// SelectedCategoryId, CustomPhrases or IsProUser rebuilds both panes through RefreshAll.
     /// </summary>
     private readonly SuperAppViewModel _viewModel;
-    private readonly Grid _root;
     private readonly ContentView _sidebarHost;
     private readonly ContentView _detailHost;
 
